@@ -1,4 +1,3 @@
-// The start: the scene, as the editor sets it, then a frame for each line of input.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -90,7 +90,7 @@ public class GameObject : Object
             due.Remove(d);
             d.call();
         }
-        foreach (var c in scene.ToList().SelectMany(g => g.components.ToList()))
+        foreach (var c in scene.SelectMany(g => g.components))
         {
             c.SendMessage("Update");
         }
