@@ -104,6 +104,10 @@ public class PlayerMove : MonoBehaviour
     public void Atack()
     {
         print("atack");
+        if (sword == null)
+        {
+            return;
+        }
         // Each swing adds 5 wear, and the sword is dropped above 99. Starting from 0, the 20th
         // swing reaches 100.
         sword.damage += 5;
@@ -138,7 +142,7 @@ public class PlayerMove : MonoBehaviour
     public void Take_Damage()
     {
         // The shield takes the wear only while Z is held; otherwise the armor does.
-        if (deffending)
+        if (deffending && shield != null)
         {
             shield.damage += 5;
             if (shield.damage > 99)
@@ -147,7 +151,7 @@ public class PlayerMove : MonoBehaviour
                 shield = null;
             }
         }
-        else
+        else if (!deffending && armor != null)
         {
             armor.damage += 5;
             if (armor.damage > 99)
